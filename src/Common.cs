@@ -76,7 +76,7 @@ public class Common : MonoBehaviour {
 					if(styleGui.gameMode== "GameOver"){
 						position = GameObject.Find("graphics").GetComponent<styleGui>().totalOpp;
 					} else {
-						if(this.transform.GetComponent<PlayerControl>().lapcompleted==false){			
+						if(this.transform.GetComponent<PlayerControl>().lapCompletebool==false){			
 							position=1;
 							if (bike1.transform.position.z > playerBike.transform.position.z) {			
 								position++;

@@ -944,8 +944,8 @@ public class endlessTallguyControl:MonoBehaviour
 				 ragdoll.FindChild("biker-v3").transform.renderer.material.mainTexture= Resources.Load(biker) as Texture;
 				 ragdoll.active=true;
 				 ragdoll.position=new Vector3(ragdoll.position.x,ragdoll.position.y+1f,player.position.z);
-				 GameObject.Find("Main Camera").GetComponent<camFollow>().target=ragdoll_rigid;
-				 GameObject.Find("Main Camera").GetComponent<camFollow>().player=ragdoll_rigid;
+				 GameObject.Find("Main Camera").GetComponent<MotorCamera>().target=ragdoll_rigid;
+				 GameObject.Find("Main Camera").GetComponent<MotorCamera>().player=ragdoll_rigid;
 				 ragdoll_rigid.rigidbody.velocity= new Vector3(0,0,80);
 				 gameObject.rigidbody.velocity= Vector3.zero;
 				 gameObject.rigidbody.angularVelocity= Vector3.zero;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class opponentControl : MonoBehaviour {
+	public bool crashed, bikeCrashed, unstability, startRace, left, right;
+	public void punchOn(){}
+	public void attackOn(){}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The knockout rival rider of sceneNewEnv, read by attackedScript.
+/// </summary>
+public class opponentControls : opponentControl {
+}
