@@ -1,9 +1,182 @@
 using UnityEngine;
 
+/// <summary>
+/// The knockout rider on the light bike ("Fatguy-on-harley_animated-FBX 1" of sceneNewEnv), twin
+/// of tallguyControls: punch and kick buttons that cost stamina, hits taken from attacking rivals,
+/// hurdles, and the lap end that decides between level complete and game over. styleGui draws
+/// the HUD from its statics.
+/// </summary>
 public class PlayerControl : MonoBehaviour {
+
 	public static bool startGame, isdead, emptyStamina, carCrash, lost;
 	public static int score, cash, staminaBarCounter, high;
 	public static float distance;
+	// playerTranslate reads boostbool; nothing in the knockout gives a boost, so it stays false.
 	public bool crash, boostbool, isAttacking, lapCompletebool;
 	public int attackCount;
+
+	public AnimationClip race;
+	public AnimationClip kick;
+	public AnimationClip punch;
+	public AnimationClip death;
+	public AnimationClip survive;
+	public AnimationClip unstable;
+	public AudioClip kickSound;
+	public AudioClip hitSound;
+	public AudioClip surviveSound;
+	public AudioClip deathSound;
+	public GUIStyle punchstyle;
+	public GUIStyle kickstyle;
+	private Rect rightPunchRect;
+	private Rect rightKickRect;
+	private Transform lapComplete;
+	private bool countonce;
+
+	void Start () {
+		// The statics outlive the scene, so every race clears them. staminaBarCounter is left
+		// alone: playerTranslate.Start sets it by bike.
+		startGame=false;
+		isdead=false;
+		emptyStamina=false;
+		carCrash=false;
+		lost=false;
+		distance=0;
+		crash=false;
+		boostbool=false;
+		isAttacking=false;
+		lapCompletebool=false;
+		attackCount=0;
+		countonce=true;
+		// styleGui saves the score as "cash" on every way out, so it carries from level to level
+		// and pays for stamina refills. high is what styleGui compares the final score with.
+		cash=PlayerPrefs.GetInt("cash");
+		score=cash;
+		high=PlayerPrefs.GetInt("high");
+		if(PlayerPrefs.GetInt("SoundOff")==0)
+			audio.enabled=true;
+		else
+			audio.enabled=false;
+		// The same button rects as endlessTallguyControl: punch bottom left, kick bottom right.
+		rightPunchRect=new Rect(Screen.width*0f,Screen.height-Screen.width*0.14f,Screen.width*0.14f,Screen.width*0.14f);
+		rightKickRect=new Rect(Screen.width-Screen.width*0.14f,Screen.height-Screen.width*0.14f,Screen.width*0.14f,Screen.width*0.14f);
+		// trackInstantiation moves the marker to the level's lap end in its Start, so only the
+		// transform is kept here and its position is read later.
+		lapComplete=GameObject.Find("lapComplete").transform;
+		animation.Play("idle", PlayMode.StopAll);
+	}
+
+	void FixedUpdate () {
+		if(handleArrow.start && !startGame){
+			startGame=true;
+			animation.Play(race.name, PlayMode.StopAll);
+		}
+		if(startGame && !isdead){
+			distance=transform.position.z;
+			if(!lapCompletebool && transform.position.z>=lapComplete.position.z){
+				// Common stops counting places once this is set, so the place is frozen as the
+				// lap ends. Last place loses the knockout; any other place clears the level.
+				lapCompletebool=true;
+				if(GetComponent<Common>().position==GameObject.Find("graphics").GetComponent<styleGui>().totalOpp){
+					lost=true;
+					styleGui.gameMode="GameOver";
+				}else{
+					styleGui.gameMode="LevelComplete";
+				}
+			}
+		}
+	}
+
+	void OnGUI () {
+		if(startGame && !crash && !isdead && styleGui.gameMode=="Idle"){
+			// The button is drawn first so it shows while an attack runs; a press then waits for
+			// attackOn.
+			if(GUI.Button(rightPunchRect,"",punchstyle) && !isAttacking){
+				strike(punch);
+			}
+			if(GUI.Button(rightKickRect,"",kickstyle) && !isAttacking){
+				strike(kick);
+			}
+		}
+	}
+
+	/// <summary>
+	/// A punch or kick costs one stamina point; with the bar empty it asks styleGui for a refill
+	/// instead (1000 score).
+	/// </summary>
+	void strike (AnimationClip clip) {
+		if(staminaBarCounter>0){
+			staminaBarCounter--;
+			styleGui.MAX_HEALTH--;
+			isAttacking=true;
+			audio.PlayOneShot(kickSound);
+			animation.Play(clip.name, PlayMode.StopAll);
+			Invoke("attackOn", 1f);
+		}else{
+			emptyStamina=true;
+		}
+	}
+
+	/// <summary>
+	/// Runs 1 s after a punch or kick; attackedScript counts a landing strike only while
+	/// isAttacking holds.
+	/// </summary>
+	void attackOn () {
+		isAttacking=false;
+		if(!crash && !isdead)
+			animation.Play(race.name, PlayMode.StopAll);
+	}
+
+	void unstablebike () {
+		countonce=true;
+		if(!isAttacking && !crash && !isdead)
+			animation.Play(race.name, PlayMode.StopAll);
+	}
+
+	/// <summary>
+	/// Ends a survivable crash: playerTranslate moves the bike again and hits count again. A
+	/// hurdle hit during the crash has killed the rider, and then the crash stays.
+	/// </summary>
+	void crashOn () {
+		if(!isdead){
+			crash=false;
+			countonce=true;
+			animation.Play(race.name, PlayMode.StopAll);
+		}
+	}
+
+	void OnCollisionEnter (Collision col) {
+		if(col.gameObject.tag=="Opponent"){
+			opponentControls rival=col.gameObject.GetComponent<opponentControls>();
+			// countonce lets one contact count one hit; unstablebike or crashOn re-arms it once
+			// the wobble or the crash is over.
+			if(rival!=null && rival.isAttacking && !isAttacking && !crash && !isdead && countonce){
+				attackCount++;
+				countonce=false;
+				if(attackCount>=9){
+					// styleGui turns to GameOver two seconds after isdead.
+					isdead=true;
+					crash=true;
+					audio.PlayOneShot(deathSound);
+					animation.Play(death.name, PlayMode.StopAll);
+				}else if(attackCount==3 || attackCount==6){
+					crash=true;
+					audio.PlayOneShot(surviveSound);
+					animation.Play(survive.name, PlayMode.StopAll);
+					Invoke("crashOn", survive.length);
+				}else{
+					audio.PlayOneShot(hitSound);
+					animation.Play(unstable.name, PlayMode.StopAll);
+					Invoke("unstablebike", unstable.length);
+				}
+			}
+		}
+		if(col.gameObject.tag=="hurdle" && !isdead){
+			// carCrash makes the game-over screen show the crash art.
+			carCrash=true;
+			isdead=true;
+			crash=true;
+			audio.PlayOneShot(deathSound);
+			animation.Play(death.name, PlayMode.StopAll);
+		}
+	}
 }
