@@ -87,14 +87,14 @@ public static class Race {
 		o.opponent = o.raycastpunch = r.transform;
 		o.wheelFL = o.wheelRL = bike;
 		Art(o);
+		var hit = r.AddComponent<attackedByOthers>();
+		hit.new13 = Tex("New-13"); hit.new9 = Tex("New-9"); hit.new1 = Tex("New-1"); hit.new0 = Tex("0");
+		hit.healthBar = r.transform.FindChild("healthBar");
+		hit.shadow = r.transform.FindChild("shadow");
+		hit.leftTarget = left; hit.rightTarget = right;
+		hit.itself = r.transform; hit.Player = player.transform;
+		Art(hit);
 		if (fat) {
-			var hit = r.AddComponent<attackedByOthers>();
-			hit.new13 = Tex("New-13"); hit.new9 = Tex("New-9"); hit.new1 = Tex("New-1"); hit.new0 = Tex("0");
-			hit.healthBar = r.transform.FindChild("healthBar");
-			hit.shadow = r.transform.FindChild("shadow");
-			hit.leftTarget = left; hit.rightTarget = right;
-			hit.itself = r.transform; hit.Player = player.transform;
-			Art(hit);
 			var move = root.AddComponent<fatguytranslate>();
 			move.childplayer = r.transform; move.itself = root.transform; move.player = player.transform;
 		} else {
@@ -201,10 +201,9 @@ public static class Race {
 		r.transform.rotation = Quaternion.Euler(0, 180, 0);
 		r.tag = "Player";
 		r.layer = 9;
-		// Tall, since nothing holds a leaning rider on the ground: each steering step lowers it a little.
 		// Deep: 2 in the endless scenes, where the rider must leave the finish trigger before trackEndless's
 		// own check fires; 6 in the knockout, where the rivals beside ride a little ahead.
-		Box(r, new Vector3(0, 1, 0), new Vector3(1, 4, depth));
+		Box(r, new Vector3(0, 1, 0), new Vector3(1, 2, depth));
 		r.AddComponent<Rigidbody>();
 		r.AddComponent<AudioSource>().playOnAwake = false;
 		r.AddComponent<Animation>().AddClip(Clip("idle"), "idle");

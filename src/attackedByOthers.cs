@@ -38,7 +38,7 @@ public class attackedByOthers : MonoBehaviour
 
 	void OnCollisionEnter (Collision col)
 	{
-		controls ctrls=itself.GetComponent<controls>();
+		Opponentendless ctrls=itself.GetComponent<Opponentendless>();
 		// In other scenes attacking keeps its last value, which is false until first set.
 		if(Application.loadedLevelName.Equals("endlessMode"))
 		     attacking=Player.GetComponent<endlessmodeControl>().isAttacking;
@@ -101,14 +101,14 @@ public class attackedByOthers : MonoBehaviour
 	}
 	void settingcrash()
 	{
-		itself.GetComponent<controls> ().bikeCrashed = true;
+		itself.GetComponent<Opponentendless> ().bikeCrashed = true;
 		// Both targets snap to the player's z and keep their own x and y.
 		leftTarget.position = new Vector3 (leftTarget.position.x, leftTarget.position.y, Player.position.z );
 		rightTarget.position = new Vector3 (rightTarget.position.x, rightTarget.position.y, Player.position.z );
 	}
 	void unstableBike()
 	{
-		itself.GetComponent<controls> ().unstability = false;
+		itself.GetComponent<Opponentendless> ().unstability = false;
 		countonce = true;
 	}
 
@@ -117,10 +117,10 @@ public class attackedByOthers : MonoBehaviour
 	 countonce = true;
      count = 0;
 	 shadow.gameObject.SetActive (false);
-	 itself.GetComponent<controls>().crashed=false;
+	 itself.GetComponent<Opponentendless>().crashed=false;
 	 playOnce = true;
 	 itself.animation.Play (race.name, PlayMode.StopSameLayer);
-		itself.GetComponent<controls> ().bikeCrashed = false;
+		itself.GetComponent<Opponentendless> ().bikeCrashed = false;
 	 healthBar.transform.renderer.material.mainTexture = new13;
 	}
 }

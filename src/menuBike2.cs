@@ -13,6 +13,9 @@ public class menuBike2 : MonoBehaviour {
 	public static int count;
 
 	void Start () {
+		// The pause and end screens leave Time.timeScale at 0 as they load this scene, and its own
+		// menu script is not in the source, so the one class of this project here restarts time.
+		Time.timeScale = 1;
 		count = 0;
 		animation.Play (race.name, PlayMode.StopSameLayer);
 		Invoke ("stuntOn", race.length);

@@ -57,6 +57,9 @@ public class tallguyControls : MonoBehaviour {
 		// trackInstantiation moves the marker to the level's lap end in its Start, so only the
 		// transform is kept here and its position is read later.
 		lapComplete=GameObject.Find("lapComplete").transform;
+		// Biker and Bike customisation, as endlessTallguyControl does: bikeSelection stores the skins.
+		transform.FindChild("biker-v3").renderer.material.mainTexture=Resources.Load(PlayerPrefs.GetString("bikerMesh")) as Texture;
+		transform.FindChild("bike_crb").renderer.material.mainTexture=Resources.Load(PlayerPrefs.GetString("bikeMesh")) as Texture;
 		animation.Play("idle", PlayMode.StopAll);
 	}
 

@@ -117,30 +117,33 @@ public class JobTests {
 		Assert.Equal(trackEndless.checkPoints.ToString(), Labels().Last());
 	}
 
-	[Fact]
-	public void FightInTheEndlessMode() {
+	// The rivals on either side of the road go down at the third hit.
+	[Theory]
+	[InlineData("Fatguy2")]
+	[InlineData("Tallguys2")]
+	public void FightInTheEndlessMode(string target) {
 		Race("endlessMode", cash: 5000, mode: "levels", level: 0);
 		Frames(60);
 		float full = Drawn("clockFG").Rect.height;
 		var bars = new string[3];
 		for (int k = 0; k < 3; k++) {
 			Tap(k == 1 ? 1190 : 90, 630);
-			Hit("attackLimb", "Fatguy2");
+			Hit("attackLimb", target);
 			Frames(1);
-			bars[k] = Skin("Fatguy2", "healthBar");
+			bars[k] = Skin(target, "healthBar");
 			Frames(55);
 		}
 		Assert.Equal(new[] { "New-9", "New-1", "0" }, bars);
 		Assert.Equal(12, endlessmodeControl.staminaBarCounter);
 		Assert.Equal(full * 12 / 15, Drawn("clockFG").Rect.height, 2);
-		Assert.True(Get<controls>("Fatguy2").crashed);
+		Assert.True(Get<Opponentendless>(target).crashed);
 		Assert.Equal("5050", Labels()[1]);
 		// The next rival comes up beside the player, who steers to its edge, and it strikes back.
 		Engine.Tilt(-1);
 		Frames(14);
 		Engine.Tilt(0);
 		var rival = Striker();
-		Assert.NotEqual("Fatguy2", rival.name);
+		Assert.NotEqual(target, rival.name);
 		Engine.Contact(rival, Obj(Light));
 		Frames(2);
 		Assert.Equal("unstable", Get<Animation>(Light).playing);
@@ -150,6 +153,12 @@ public class JobTests {
 	[Fact]
 	public void CrashIntoTraffic() {
 		Race("endlessMode", cash: 2000, mode: "levels", level: 0);
+		// Weaving right and back, the leaning rider stays on the road.
+		for (int f = 0; f < 700; f++) {
+			Engine.Tilt(f % 16 < 4 ? 1 : f % 16 >= 8 && f % 16 < 12 ? -1 : 0);
+			Frames(1);
+		}
+		Assert.Equal(0f, At(Light).y);
 		Engine.Tilt(-1);
 		Frames(9);
 		Engine.Tilt(0);
@@ -229,7 +238,14 @@ public class JobTests {
 
 	[Fact]
 	public void MainMenuBikes() {
-		Start("mainMenu3");
+		// Reached from the endless game over, whose menu button leaves time stopped.
+		Race("endlessMode", mode: "levels", level: 0);
+		Engine.Tilt(-1);
+		Frames(9);
+		Engine.Tilt(0);
+		Assert.True(Until(() => Shows("gameovertexture"), 5000));
+		Tap(640, 430, 2);
+		Assert.Equal("mainMenu3", Scene);
 		Assert.Equal("race1", Get<Animation>("menuBikeRun").playing);
 		Assert.Equal("race1", Get<Animation>("menuBikeRuning").playing);
 		var wheel = Obj("menuBikeRun").transform.FindChild("wheelFL").eulerAngles.z;

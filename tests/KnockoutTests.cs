@@ -31,12 +31,13 @@ public class KnockoutTests {
 		Assert.Equal(new[] { "3000", "5/5" }, Labels());
 	}
 
-	// Level 5 races one rival, who is knocked down at the start.
+	// Level 5 races one rival, who is knocked down at the start. The rider wears the chosen bike.
 	[Theory]
 	[InlineData("heavyBikeEnvoirment", 2, "Player")]
-	[InlineData("sceneNewEnv", 1, Light)]
+	[InlineData("sceneNewEnv", 3, Light)]
 	public void ClearingLevel5_ShowsTheFinalScreen_WithThe1000Bonus(string scene, int bike, string rider) {
 		Race(scene, bike, cash: 3000, mode: "KnockOutLevel", level: 5);
+		Assert.Equal("biker_t0" + bike + " bike_t0" + bike, Skin(rider, "biker-v3") + " " + Skin(rider, "bike_crb"));
 		for (int k = 0; k < 3; k++) {
 			Frames(55);
 			Tap(k == 1 ? 1190 : 90, 630);

@@ -18,13 +18,15 @@ namespace UnityEngine {
 		public void AddForce(Vector3 force, ForceMode mode) {
 			velocity += mode == ForceMode.Force || mode == ForceMode.Acceleration ? force * Time.deltaTime : force;
 		}
-		// One physics step: the object moves by its velocity (frozen axes stay).
+		// One physics step: the object moves by its velocity (frozen axes stay), and the road, flat at
+		// y 0, puts it back on top if it has sunk below.
 		internal void Step() {
 			Vector3 v = velocity * Time.deltaTime;
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
 			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
 			if (v.sqrMagnitude > 0) transform.position += v;
+			if (transform.position.y < 0) transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 		}
 	}
 
