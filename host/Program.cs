@@ -18,14 +18,9 @@ static class Program {
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Scenes.Register();
 		string first = args.Length > 0 ? args[0] : "bikeSelection";
-		// On a device every race is reached through bikeSelection, which stores "show" = 1 (no tutorial),
-		// picks a bike of the scene's class, stores its two skins and starts the knockout at level 1.
-		if (first == "heavybikeGame" || first == "heavyBikeEnvoirment") bikeSelection.bikeCount = 2;
-		if (first != "bikeSelection" && first != "mainMenu3") {
-			PlayerPrefs.SetInt("show", 1);
-			PlayerPrefs.SetString("bikerMesh", "biker_t" + bikeSelection.bikeCount.ToString("00"));
-			PlayerPrefs.SetString("bikeMesh", "bike_t" + bikeSelection.bikeCount.ToString("00"));
-		}
+		// On a device every race is reached through bikeSelection: pick a bike of the scene's class
+		// there, and start the knockout at level 1.
+		Scenes.ChooseBike(first, first == "heavybikeGame" || first == "heavyBikeEnvoirment" ? 2 : 1);
 		if (first == "sceneNewEnv" || first == "heavyBikeEnvoirment") PlayerPrefs.SetInt("KnockOutLevel", 1);
 		Run("load " + first);
 		for (string line; (line = Console.ReadLine()) != null; ) {

@@ -14,6 +14,16 @@ public static class Scenes {
 		Engine.AddScene("heavyBikeEnvoirment", () => Race.Knockout(true));
 	}
 
+	// What bikeSelection leaves behind when the player picks a bike: the bike and, before a race,
+	// "show" = 1 (no tutorial) and the bike's two skins.
+	public static void ChooseBike(string scene, int bike) {
+		bikeSelection.bikeCount = bike;
+		if (scene == "bikeSelection" || scene == "mainMenu3") return;
+		PlayerPrefs.SetInt("show", 1);
+		PlayerPrefs.SetString("bikerMesh", "biker_t" + bike.ToString("00"));
+		PlayerPrefs.SetString("bikeMesh", "bike_t" + bike.ToString("00"));
+	}
+
 	// --- placeholders ---
 	public static Texture2D Tex(string name) { return new Texture2D(64, 64) { name = name }; }
 	public static AudioClip Sound(string name) { return new AudioClip { name = name }; }

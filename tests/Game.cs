@@ -8,18 +8,12 @@ using Xunit;
 
 static class Game {
 	// A fresh game on a scene, with the bike chosen on bikeSelection (a static that outlives scenes).
-	// A race is reached through bikeSelection, which stores "show" = 1 and the bike's skins.
 	public static void Start(string scene, int bike = 1, int cash = 0, string mode = null, int level = 0) {
 		Engine.Reset();
 		Scenes.Register();
-		bikeSelection.bikeCount = bike;
+		Scenes.ChooseBike(scene, bike);
 		bikeSelection.backToMode = false;
 		PlayerPrefs.SetInt("cash", cash);
-		if (scene != "bikeSelection" && scene != "mainMenu3") {
-			PlayerPrefs.SetInt("show", 1);
-			PlayerPrefs.SetString("bikerMesh", "biker_t" + bike.ToString("00"));
-			PlayerPrefs.SetString("bikeMesh", "bike_t" + bike.ToString("00"));
-		}
 		if (mode != null) PlayerPrefs.SetInt(mode, level);
 		Load(scene);
 	}
