@@ -1051,8 +1051,9 @@ void OnGUI()
 					RaycastHit hit;
 					hit=new RaycastHit();
 					// Finds the bike in view by casting up to 10 units left from the camera. The
-					// unlock key is the name of the bike object that was hit.
-					if(Physics.Raycast (myself.position,Vector3.left,out hit, 10))
+					// unlock key is the name of the bike object that was hit; while the camera is
+					// still easing and the ray meets no bike or another one, nothing is bought.
+					if(Physics.Raycast (myself.position,Vector3.left,out hit, 10) && hit.collider.gameObject.name=="bike"+bikeCount)
 					{
 						print(hit.collider.gameObject.name);
 						if(hit.collider.gameObject.name=="bike2")
@@ -1091,12 +1092,12 @@ void OnGUI()
 						{
 							PlayerPrefs.SetString("bike10","true");
 						}
-					}
 					cash = cash - price;
 					PlayerPrefs.SetInt("cash",cash);
 					// Writes the new cash and unlock flag to storage right away instead of waiting
 					// for the app to quit.
 					PlayerPrefs.Save();
+					}
 				}
 				
 				

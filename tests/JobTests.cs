@@ -35,7 +35,12 @@ public class JobTests {
 	public void BuyABike() {
 		Start("bikeSelection", cash: 6000);
 		Tap(1150, 350, 2);
-		Tap(1150, 350, 100);
+		Tap(1150, 350, 2);
+		// Buy pressed while the camera still eases toward bike 3 (its ray meets bike 1) buys nothing.
+		Tap(1150, 675, 2);
+		Assert.Equal("", PlayerPrefs.GetString("bike3"));
+		Assert.Equal(6000, PlayerPrefs.GetInt("cash"));
+		Frames(100);
 		Assert.True(Shows("buy"));
 		Tap(1150, 675, 2);
 		Assert.Equal("true", PlayerPrefs.GetString("bike3"));
