@@ -334,7 +334,7 @@ public class graphicsStyle : MonoBehaviour
             case "GameOver":
 
                 // This colour change stays on the shared style for the rest of the scene.
-                labels.normal.textColor = new Color(200f / 255f, 230 / 255f, 1f, 1f);
+                labels.normal.textColor = new Color(200f / 255f, 230f / 255f, 1f, 1f);
 
                 showGameoverAd = true;
                 if (showBanner)
@@ -436,7 +436,7 @@ public class graphicsStyle : MonoBehaviour
                 break;
                 
             case "LevelComplete":
-                labels.normal.textColor = new Color(200f / 255f, 230 / 255f, 1f, 1f);
+                labels.normal.textColor = new Color(200f / 255f, 230f / 255f, 1f, 1f);
                 showLevelcompleteAd = true;
                 Time.timeScale = 0.0f;
                 // Cleared right after the request so the level-complete interstitial shows once
@@ -672,11 +672,11 @@ public class graphicsStyle : MonoBehaviour
                 }
                 if (newGamePos.Contains(dir))
                 {
-                    newGamePos = new Rect(grpRect.width * 0.29f, grpRect.height * 0.54f, grpRect.width * 0.22f, grpRect.width * 0.22f * 75f / 275f);
+                    newGamePos = new Rect(grpRect.width * 0.39f, grpRect.height * 0.54f, grpRect.width * 0.22f, grpRect.width * 0.22f * 75f / 275f);
                 }
                 else
                 {
-                    newGamePos = new Rect(grpRect.width * 0.3f, grpRect.height * 0.55f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
+                    newGamePos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.55f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
                 if (pausePos.Contains(dir))
                 {

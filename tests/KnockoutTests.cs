@@ -29,6 +29,9 @@ public class KnockoutTests {
 		Assert.True(Until(() => Shows("overDialogue"), 8000));
 		Assert.True(Shows("youloseTexture"));
 		Assert.Equal(new[] { "3000", "5/5" }, Labels());
+		// A touch off the retry button leaves it in the column of the other buttons.
+		Tap(100, 100);
+		Assert.Equal(512, Engine.Screen.First(d => d.Style == "retryStyle").Rect.x);
 	}
 
 	// Level 5 races one rival, who is knocked down at the start. The rider wears the chosen bike.
