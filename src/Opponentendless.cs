@@ -238,7 +238,9 @@ public class Opponentendless : MonoBehaviour {
 						raycast=false;			}
 					if(left && raycast ){	
 						RaycastHit hit= new RaycastHit();
-						if(levelID==1){
+						if(levelID==0){
+								playername="Fatguy-on-harley_animated-FBX 1";
+						}else if(levelID==1){
 								playername="Player";
 						}
 						if (Physics.Raycast(opponent.transform.position+new Vector3(0.6f,1.0f,0.5f), Vector3.right,out hit, 2f, layerMask)){

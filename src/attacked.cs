@@ -75,13 +75,13 @@ public class attacked : MonoBehaviour
 
 				if (count >= 3) 
 				{
-					Invoke ("shadowsOn", 1f);
-					Invoke ("shadowsOff", 4.2f);
 					
 						// playOnce keeps the crash sequence from being scheduled again while count
 						// stays at 3 or more.
 						if (playOnce == true) 
 						{
+							Invoke ("shadowsOn", 1f);
+							Invoke ("shadowsOff", 4.2f);
 						  if(PlayerPrefs.GetInt("SoundOff")==0)
 						   audio.PlayOneShot (crashSound);
 							opC.crashed = true;

@@ -109,7 +109,7 @@ rightBike[2].root.position=new Vector3(rightBike[2].root.position.x,rightBike[2]
 firstleftTarget.position=new Vector3(firstleftTarget.position.x,firstleftTarget.position.y,player.position.z+160);
 firstrightTarget.position=new Vector3(firstrightTarget.position.x,firstrightTarget.position.y,player.position.z+160);
 
-playerTarget.position=new Vector3(leftTarget.position.x,leftTarget.position.y,player.position.z+163.1459f);
+playerTarget.position=new Vector3(playerTarget.position.x,playerTarget.position.y,player.position.z+163.1459f);
 leftTarget.position=new Vector3(leftTarget.position.x,leftTarget.position.y,player.position.z);
 rightTarget.position=new Vector3(rightTarget.position.x,rightTarget.position.y,player.position.z);
 boostLeftShuffle=leftBike[0];

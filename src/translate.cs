@@ -225,7 +225,7 @@ public class translate : MonoBehaviour {
 		      // In step 12 the demo pauses while the bike is still right of x = 1 and the player
 		      // isn't steering it further left.
 		      if (tilt == 12){
-		      	if (childplayer.position.x > 1f && dir.y >= 0f){
+		      	if (childplayer.position.x > 1f && dir.y <= 0f){
 		      		tutorialScript.demoMode = "pause";
 		      	}
 		      }
@@ -264,9 +264,9 @@ public class translate : MonoBehaviour {
 		      dir *= Time.smoothDeltaTime;
 		
 		      if (tilt == 12){
-		      	// A small -0.02 margin absorbs accelerometer noise, so a phone held nearly level
+		      	// A small 0.02 margin absorbs accelerometer noise, so a phone held nearly level
 		      	// still counts as not steering left.
-		      	if (childplayer.position.x > 1f && dir.y >= -0.02f){
+		      	if (childplayer.position.x > 1f && dir.y <= 0.02f){
 		      		tutorialScript.demoMode = "pause";
 		      	}
 		      }
