@@ -32,7 +32,7 @@ public class trackEndless : MonoBehaviour {
 	/// One track length; every placement moves endPoint forward by this much, so a new piece lands
 	/// exactly one length past the last.
 	/// </summary>
-	float other = 1060.797f;
+	float trackLength = 1060.797f;
 	public GameObject[] Track = new GameObject[5];
 	public static int checkPoints;
 	
@@ -40,7 +40,7 @@ public class trackEndless : MonoBehaviour {
 	bool firstTrigger;
 	bool triggered;
 	endlessmodeGraphics script;
-	bool levelName;
+	bool heavyBikeGame;
 	bool startTimer;
 	bool onceBrake;
 	bool instantiate;
@@ -55,16 +55,16 @@ public class trackEndless : MonoBehaviour {
 		timer = 0.00f;
 		timerValue = 50f;
 		// The first placed piece sits one length ahead: 35.25512 + 1060.797 = 1096.05212.
-		endPoint += other;
-		int a = 2;
+		endPoint += trackLength;
+		int trackIndex = 2;
 		firstTrigger = true;
 
 
 		//change name to check which mode is loaded heavybike or normal mode
 		if (Application.loadedLevelName.Equals ("heavybikeGame")) {
-			levelName = true;
+			heavyBikeGame = true;
 		} else if (Application.loadedLevelName.Equals ("endlessMode")) {
-			levelName = false;
+			heavyBikeGame = false;
 		}
 
 		//checking with levels either 1 or 0 endless mode or time attack mode
@@ -82,9 +82,9 @@ public class trackEndless : MonoBehaviour {
 			previousTime.renderer.enabled = false;
 		}
 
-		if (levelName) {
+		if (heavyBikeGame) {
 			player.GetComponent<endlessTallguyControl> ().timefinish = previousTime.transform;
-		} else if (!levelName) {
+		} else if (!heavyBikeGame) {
 			player.GetComponent<endlessmodeControl> ().timefinish = previousTime.transform;
 		}
 
@@ -93,11 +93,11 @@ public class trackEndless : MonoBehaviour {
 		trackBool = !trackBool;
 		
 		//placing first track from array values
-		a = Random.Range (0, 3);
+		trackIndex = Random.Range (0, 3);
 		
 		// Range(0, 3) never returns 3, so only Track[0..2] are picked at random; index 4 is never
 		// read from the array.
-		GameObject instantTrack = (GameObject)Track.GetValue (a); 
+		GameObject instantTrack = (GameObject)Track.GetValue (trackIndex); 
 		instantTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 		tunnel = true;
 		startTimer = false;
@@ -138,9 +138,9 @@ public class trackEndless : MonoBehaviour {
 						}
 
 		//getting the  information from the respective scnenes
-		if (levelName) {
+		if (heavyBikeGame) {
 			playercrashed = player.GetComponent<endlessTallguyControl> ().crash;
-		} else if (!levelName) {
+		} else if (!heavyBikeGame) {
 			playercrashed = player.GetComponent<endlessmodeControl> ().crash;
 		}
 
@@ -151,10 +151,10 @@ public class trackEndless : MonoBehaviour {
 			if(level == 1) {
 
 				//getting the race start info and distance of trigger collider
-				if (levelName) {
+				if (heavyBikeGame) {
 					startTimer = endlessTallguyControl.startGame;
 					distance = endlessTallguyControl.distance;
-				} else if (!levelName) {
+				} else if (!heavyBikeGame) {
 					startTimer = endlessmodeControl.startGame;
 					distance = endlessmodeControl.distance;
 				}
@@ -166,10 +166,10 @@ public class trackEndless : MonoBehaviour {
 					// Stops the bike every frame while time is out; onceBrake makes sure the brake
 					// animation, sound and game-over call run only once.
 					player.rigidbody.velocity = Vector3.zero;
-					if(!levelName){
+					if(!heavyBikeGame){
 						endlessmodeControl.timeover = true;
 					}
-					if(levelName){
+					if(heavyBikeGame){
 						endlessTallguyControl.timeover = true;
 					}
 
@@ -201,14 +201,14 @@ public class trackEndless : MonoBehaviour {
 
 
 					//max health boost code
-					if(levelName){
+					if(heavyBikeGame){
 						// Passing a checkpoint restores stamina and sets max health back to the
 						// starting value.
 						endlessTallguyControl.staminaBarCounter = endlessmodeGraphics.INITIAL_HEALTH;
 
 						endlessmodeGraphics.MAX_HEALTH = endlessmodeGraphics.INITIAL_HEALTH;
 						
-					}else if(!levelName){
+					}else if(!heavyBikeGame){
 						endlessmodeControl.staminaBarCounter = endlessmodeGraphics.INITIAL_HEALTH;
 						endlessmodeGraphics.MAX_HEALTH = endlessmodeGraphics.INITIAL_HEALTH;
 					}
@@ -229,23 +229,23 @@ public class trackEndless : MonoBehaviour {
 								// bonus.
 								timer+=timerValue;
 						
-								//moving track forward by a value "other" from position above 
-								endPoint += other;
+								//moving track forward by trackLength from position above 
+								endPoint += trackLength;
 						
 								//alternating between a random bank track out of 3 and the first track
 								//changing value of tunnel after "first track" from above
 						
-								int iw;
+								int trackIndex;
 
 								// Random pieces alternate with FirstTrack, so FirstTrack appears
 								// every second placement.
 								if(!tunnel){
-									iw = Random.Range (0, 3);
-									GameObject instantTrack = (GameObject)Track.GetValue (iw); 
+									trackIndex = Random.Range (0, 3);
+									GameObject instantTrack = (GameObject)Track.GetValue (trackIndex); 
 									instantTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 									tunnel = !tunnel;
 								}else if(tunnel){
-									iw = 4;
+									trackIndex = 4;
 									FirstTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 									tunnel = !tunnel;
 								}
@@ -278,9 +278,9 @@ public class trackEndless : MonoBehaviour {
 			if(level == 0) {
 
 				//keeping track of track length for endless mode
-				if(levelName){
+				if(heavyBikeGame){
 					distance = endlessTallguyControl.triggerDistance;
-				}else if(!levelName){
+				}else if(!heavyBikeGame){
 					distance = endlessmodeControl.triggerDistance;
 				}
 
@@ -293,17 +293,17 @@ public class trackEndless : MonoBehaviour {
 						//increasing checkpoints in endless mode
 						checkPoints++;
 						//moving track forward based on endpoint
-						endPoint += other;
+						endPoint += trackLength;
 
 						//placing track prefabs
-						int iw;
+						int trackIndex;
 							if(!tunnel){
-								iw = Random.Range (0, 3);
-								GameObject instantTrack = (GameObject)Track.GetValue (iw); 
+								trackIndex = Random.Range (0, 3);
+								GameObject instantTrack = (GameObject)Track.GetValue (trackIndex); 
 								instantTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 								tunnel = !tunnel;
 							}else if(tunnel){
-								iw = 4;
+								trackIndex = 4;
 								FirstTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 								tunnel = !tunnel;
 							}
@@ -315,9 +315,9 @@ public class trackEndless : MonoBehaviour {
 							previousTime.transform.Rotate (0, 90, 0);
 							previousTime.renderer.enabled = false;
 
-						if(levelName){
+						if(heavyBikeGame){
 							player.GetComponent<endlessTallguyControl> ().timefinish = previousTime.transform;
-						}else if(!levelName){
+						}else if(!heavyBikeGame){
 							player.GetComponent<endlessmodeControl> ().timefinish = previousTime.transform;
 						}
 							Invoke("setting",2.5f);
@@ -339,16 +339,16 @@ public class trackEndless : MonoBehaviour {
 								if(instantiate){
 										checkPoints ++;
 										//moving track forward based on endpoint
-										endPoint += other;
-										int iw;
+										endPoint += trackLength;
+										int trackIndex;
 										//placing the track regardless
 										if(!tunnel){
-											iw = Random.Range (0, 3);
-											GameObject instantTrack = (GameObject)Track.GetValue (iw); 
+											trackIndex = Random.Range (0, 3);
+											GameObject instantTrack = (GameObject)Track.GetValue (trackIndex); 
 											instantTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 											tunnel = !tunnel;
 										}else if(tunnel){
-											iw = 4;
+											trackIndex = 4;
 											FirstTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 											tunnel = !tunnel;
 								}
@@ -362,11 +362,11 @@ public class trackEndless : MonoBehaviour {
 								checkPoints ++;
 								audio.clip = lapclear;
 							
-								if(levelName){
+								if(heavyBikeGame){
 									endlessTallguyControl.staminaBarCounter = endlessmodeGraphics.INITIAL_HEALTH;
 									endlessmodeGraphics.MAX_HEALTH = endlessmodeGraphics.INITIAL_HEALTH;
 							
-								}else if(!levelName){
+								}else if(!heavyBikeGame){
 									endlessmodeControl.staminaBarCounter = endlessmodeGraphics.INITIAL_HEALTH;
 									endlessmodeGraphics.MAX_HEALTH = endlessmodeGraphics.INITIAL_HEALTH;
 								}
@@ -386,17 +386,17 @@ public class trackEndless : MonoBehaviour {
 														timerValue = 20f;
 												timer+=timerValue;
 												
-												endPoint += other;
+												endPoint += trackLength;
 												
-												int iw;
+												int trackIndex;
 												
 												if(!tunnel){
-														iw = Random.Range (0, 3);
-														GameObject instantTrack = (GameObject)Track.GetValue (iw); 
+														trackIndex = Random.Range (0, 3);
+														GameObject instantTrack = (GameObject)Track.GetValue (trackIndex); 
 														instantTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 														tunnel = !tunnel;
 												}else if(tunnel){
-														iw = 4;
+														trackIndex = 4;
 														FirstTrack.transform.position = new Vector3 (position.x, position.y, endPoint);
 														tunnel = !tunnel;
 												}

@@ -14,7 +14,7 @@ public class trackInstantiation : MonoBehaviour {
 	public float distance;
 	Vector3 position = new Vector3 (16.58725f, 0, 0);
 	float endPoint = 543.4663f;
-	float other = 638.875f;
+	float trackLength = 638.875f;
 	public GameObject[] Track = new GameObject[4];
 	int level;
 	int tracks;
@@ -67,16 +67,16 @@ public class trackInstantiation : MonoBehaviour {
 		//spitting out bank tracks randomly
 		for (int i = 0; i < tracks; i++) {
 			// Index 0–2 only; a fourth array slot is never used.
-			int a = Random.Range (0, 3);
-			endPoint += other;
-			Instantiate ((GameObject)Track.GetValue (a), new Vector3 (position.x, position.y, endPoint), Quaternion.identity);
+			int trackIndex = Random.Range (0, 3);
+			endPoint += trackLength;
+			Instantiate ((GameObject)Track.GetValue (trackIndex), new Vector3 (position.x, position.y, endPoint), Quaternion.identity);
 		}
 		
 
-		endPoint += other; //place where the final lap is done
+		endPoint += trackLength; //place where the final lap is done
 		// After 6 pieces, endPoint = 543.4663 + 7·638.875 = 5015.5913, so distance = 105.705 +
 		// 4888.5913 = 4994.2963.
 		distance += (endPoint - 127f);
-		endPoint += other;
+		endPoint += trackLength;
 	}
 }

@@ -13,7 +13,7 @@ public class tracks : MonoBehaviour {
 	GameObject SecondTrack;
 	Vector3 position = new Vector3 (3.2f, 0, 0);
 	float endPoint = 35.25512f;
-	float other = 1060.797f;
+	float trackLength = 1060.797f;
 	int level;
 	int totaltracks;
 
@@ -62,16 +62,16 @@ public class tracks : MonoBehaviour {
 
 		//instantiating track pieces randomly
 		for (int i = 0; i <= totaltracks; i++) {
-			int a = Random.Range (0, 3);
+			int trackIndex = Random.Range (0, 3);
 			// Odd indices always use Track[0]; even ones pick from 1–3, so Track[3] is used here
 			// but Track[4] never is.
 			if(i==1 || i==3 || i==5 || i==7){
-				a = 0;
+				trackIndex = 0;
 			}else{
-				a = Random.Range(1,4);
+				trackIndex = Random.Range(1,4);
 			}
-			endPoint += other;
-			Instantiate ((GameObject)Track.GetValue (a), new Vector3 (position.x, position.y, endPoint), Quaternion.identity);
+			endPoint += trackLength;
+			Instantiate ((GameObject)Track.GetValue (trackIndex), new Vector3 (position.x, position.y, endPoint), Quaternion.identity);
 		}
 
 
