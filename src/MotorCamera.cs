@@ -65,12 +65,12 @@ public class MotorCamera : MonoBehaviour {
 	}
 		
 	
-	private float AdjustLineOfSight(Vector3 target, Vector3 direction)
+	private float AdjustLineOfSight(Vector3 origin, Vector3 direction)
 	{
 		RaycastHit hit;
 		
 		// Returns the full distance when nothing on lineOfSightMask is hit.
-		if (Physics.Raycast(target, direction, out hit, distance, lineOfSightMask.value))
+		if (Physics.Raycast(origin, direction, out hit, distance, lineOfSightMask.value))
 			return hit.distance;
 		else
 			return distance;

@@ -8,7 +8,7 @@ public Transform target;
 public Texture[] healthbar=new Texture[4];
 int counter;
 bool playerDeath;
-string gameOver;
+string gameMode;
 GUITexture myGUITexture;
 int levelID;
 	// Use this for initialization
@@ -31,21 +31,21 @@ levelID=3;
 if(levelID==1){
 counter=((endlessTallguyControl)target.transform.GetComponent("endlessTallguyControl")).counter;
 playerDeath=endlessTallguyControl.isdead;
-gameOver=endlessmodeGraphics.gameMode;
+gameMode=endlessmodeGraphics.gameMode;
 }else if(levelID==2){
 counter=tallguyControls.attackCount;
 playerDeath=tallguyControls.isdead;
-gameOver=graphicsStyle.gameMode;
+gameMode=graphicsStyle.gameMode;
 }else if(levelID==3){
 counter=((PlayerControl)target.transform.GetComponent("PlayerControl")).attackCount;
 playerDeath=PlayerControl.isdead;
-gameOver=styleGui.gameMode;
+gameMode=styleGui.gameMode;
 }else if(levelID==0){
 counter=((endlessmodeControl)target.transform.GetComponent("endlessmodeControl")).counter;
 playerDeath=endlessmodeControl.isdead;
-gameOver=endlessmodeGraphics.gameMode;
+gameMode=endlessmodeGraphics.gameMode;
 }
-if(gameOver.Equals("GameOver")){
+if(gameMode.Equals("GameOver")){
 guiTexture.enabled=false;
 }
 

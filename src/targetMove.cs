@@ -9,7 +9,7 @@ public class targetMove : MonoBehaviour {
 	public Transform player;
 	public Transform itself;
 	bool playerCrashed, start;
-	string ispaused;
+	string gameMode;
 	public static bool boostSwap;
 	int showTutorial;
 	float normalSpeed;
@@ -53,23 +53,23 @@ public class targetMove : MonoBehaviour {
 		if (levelID == 0) {
 			start = endlessmodeControl.startGame;
 			playerCrashed = player.GetComponent<endlessmodeControl>().crash;
-			ispaused = endlessmodeGraphics.gameMode;
+			gameMode = endlessmodeGraphics.gameMode;
 		} else if (levelID == 1) {
 			start = endlessTallguyControl.startGame;
 			playerCrashed = player.GetComponent<endlessTallguyControl>().crash;
-			ispaused = endlessmodeGraphics.gameMode;
+			gameMode = endlessmodeGraphics.gameMode;
 		}else if (levelID == 3) {
 			start = handleArrow.start;
 			playerCrashed = player.GetComponent<PlayerControl>().crash;
-			ispaused = styleGui.gameMode;
+			gameMode = styleGui.gameMode;
 		}else if (levelID == 2) {
 			start = tallguyControls.startGame;
 			playerCrashed = player.GetComponent<tallguyControls>().crash;
-			ispaused = graphicsStyle.gameMode;
+			gameMode = graphicsStyle.gameMode;
 		}
 
 		//"it" moving forward when the race starts. stops if the player crashed or if the game is paused
-		if (start && !playerCrashed && !ispaused.Equals("Pause")) {
+		if (start && !playerCrashed && !gameMode.Equals("Pause")) {
 			// Moves only when "show" is 1, or when it is 0 and the tutorial demo is in "play"; any
 			// other stored value keeps it still.
 			if(showTutorial == 1){
