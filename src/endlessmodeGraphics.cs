@@ -231,10 +231,10 @@ public class endlessmodeGraphics : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width *0.0f, Screen.height*0.11f,Screen.width*0.15f, Screen.width*0.15f*55/215),distanceTexture);
 				
 				labels.fontSize = System.Convert.ToInt32(Screen.width*0.022f);
-				string s = null;
+				string scoreText = null;
 				if(Application.loadedLevelName.Equals("heavybikeGame")){
 					distance =(int) endlessTallguyControl.distance;
-					s=endlessTallguyControl.score.ToString();
+					scoreText=endlessTallguyControl.score.ToString();
 					//For timer display during timer mission.
 					if(levels==1){
 							GUI.DrawTexture(new Rect(Screen.width *0.0f, Screen.height*0.19f,Screen.width*0.15f, Screen.width*0.15f*55/215),timerTexture);
@@ -248,7 +248,7 @@ public class endlessmodeGraphics : MonoBehaviour
 					}
 				}else if(Application.loadedLevelName.Equals("endlessMode")){
 					distance =(int) endlessmodeControl.distance; 
-					s=endlessmodeControl.score.ToString();
+					scoreText=endlessmodeControl.score.ToString();
 					//For timer display during timer mission.
 					if(levels==1){
 							GUI.DrawTexture(new Rect(Screen.width *0.0f, Screen.height*0.19f,Screen.width*0.15f, Screen.width*0.15f*55/215),timerTexture);
@@ -261,9 +261,8 @@ public class endlessmodeGraphics : MonoBehaviour
 						GUI.Label(new Rect(Screen.width *0.02f, Screen.height*0.205f,Screen.width*0.05f, Screen.width*0.05f), textTime, labels);
 					}
 				}
-				string d= distance.ToString();
-				GUI.Label(new Rect(Screen.width *0.02f, Screen.height*0.125f,Screen.width*0.05f, Screen.width*0.05f), d, labels);
-				GUI.Label(new Rect(Screen.width *0.02f, Screen.height*0.045f,Screen.width*0.05f, Screen.width*0.05f), s, labels);
+				GUI.Label(new Rect(Screen.width *0.02f, Screen.height*0.125f,Screen.width*0.05f, Screen.width*0.05f), distance.ToString(), labels);
+				GUI.Label(new Rect(Screen.width *0.02f, Screen.height*0.045f,Screen.width*0.05f, Screen.width*0.05f), scoreText, labels);
 				GUI.EndGroup();
 				
 		//Visibility of pause button.

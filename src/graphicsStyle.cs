@@ -215,15 +215,15 @@ public class graphicsStyle : MonoBehaviour
                     // MAX_HEALTH / INITIAL_HEALTH. With Screen.height 720, btnHealthWidth is 324
                     // and the full length is 324 / 1.39 ≈ 233; at half health it is ≈ 117.
                     if (graphicsStyle.MAX_HEALTH == graphicsStyle.INITIAL_HEALTH)
-                        newBarWidth = (float)btnHealthWidth / 1.39f;
+                        newBarWidth = btnHealthWidth / 1.39f;
                     else
                     {
                         currentHealth = graphicsStyle.MAX_HEALTH;
-                        newBarWidth = (currentHealth / graphicsStyle.INITIAL_HEALTH) * (float)btnHealthWidth / 1.39f;
+                        newBarWidth = (currentHealth / graphicsStyle.INITIAL_HEALTH) * btnHealthWidth / 1.39f;
                     }
                     // Width and height are swapped on purpose: the bar runs vertically, so the
                     // group is btnHealthHeight wide and btnHealthWidth tall.
-                    GUI.BeginGroup(new Rect(Screen.width*0.01f, Screen.height*0.27f, (float)btnHealthHeight, (float)btnHealthWidth), staminaBar);
+                    GUI.BeginGroup(new Rect(Screen.width*0.01f, Screen.height*0.27f, btnHealthHeight, btnHealthWidth), staminaBar);
              
                     // Nothing is drawn at zero or below, so an empty bar shows only the frame
                     // texture.
@@ -260,13 +260,11 @@ public class graphicsStyle : MonoBehaviour
 
                     }
 
-                    int temp = (int)tallguyControls.distance;
-                    string t = temp.ToString();
-                    GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.125f, Screen.width * 0.05f, Screen.width * 0.05f), t, labels);
+                    int distance = (int)tallguyControls.distance;
+                    GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.125f, Screen.width * 0.05f, Screen.width * 0.05f), distance.ToString(), labels);
 
 
-                    string s = tallguyControls.score.ToString();
-                    GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.045f, Screen.width * 0.05f, Screen.width * 0.05f), s, labels);
+                    GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.045f, Screen.width * 0.05f, Screen.width * 0.05f), tallguyControls.score.ToString(), labels);
                     GUI.EndGroup();
 
                 }
@@ -619,8 +617,8 @@ public class graphicsStyle : MonoBehaviour
             {
                 // Touch positions have their origin at the bottom-left and GUI rects at the
                 // top-left, so y is flipped before hit testing.
-                Vector2 dir = new Vector2(touch.position.x, Screen.height - touch.position.y);
-                if (resumePos.Contains(dir))
+                Vector2 tapPos = new Vector2(touch.position.x, Screen.height - touch.position.y);
+                if (resumePos.Contains(tapPos))
                 {
                     resumePos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.45f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
@@ -628,7 +626,7 @@ public class graphicsStyle : MonoBehaviour
                 {
                     resumePos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.45f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
-                if (pausemenuPos.Contains(dir))
+                if (pausemenuPos.Contains(tapPos))
                 {
                     pausemenuPos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.55f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
@@ -636,7 +634,7 @@ public class graphicsStyle : MonoBehaviour
                 {
                     pausemenuPos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.55f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
-                if (levelclearMenu.Contains(dir))
+                if (levelclearMenu.Contains(tapPos))
                 {
                     // The pressed size is 0.22 wide and shifted 0.01 left and up, so the centre
                     // stays put: 0.67 + 0.11 = 0.68 + 0.10 = 0.78.
@@ -646,7 +644,7 @@ public class graphicsStyle : MonoBehaviour
                 {
                     levelclearMenu = new Rect(grpRect.width * 0.68f, grpRect.height * 0.65f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
-                if (pausenewGamePos.Contains(dir))
+                if (pausenewGamePos.Contains(tapPos))
                 {
                     pausenewGamePos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.65f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
@@ -654,7 +652,7 @@ public class graphicsStyle : MonoBehaviour
                 {
                     pausenewGamePos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.65f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
-                if (levelclearRestart.Contains(dir))
+                if (levelclearRestart.Contains(tapPos))
                 {
                     levelclearRestart = new Rect(grpRect.width * 0.44f, grpRect.height * 0.64f, grpRect.width * 0.22f, grpRect.width * 0.22f * 75f / 275f);
                 }
@@ -662,7 +660,7 @@ public class graphicsStyle : MonoBehaviour
                 {
                     levelclearRestart = new Rect(grpRect.width * 0.45f, grpRect.height * 0.65f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
-                if (menuPos.Contains(dir))
+                if (menuPos.Contains(tapPos))
                 {
                     menuPos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.65f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
@@ -670,7 +668,7 @@ public class graphicsStyle : MonoBehaviour
                 {
                     menuPos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.65f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
-                if (newGamePos.Contains(dir))
+                if (newGamePos.Contains(tapPos))
                 {
                     newGamePos = new Rect(grpRect.width * 0.39f, grpRect.height * 0.54f, grpRect.width * 0.22f, grpRect.width * 0.22f * 75f / 275f);
                 }
@@ -678,7 +676,7 @@ public class graphicsStyle : MonoBehaviour
                 {
                     newGamePos = new Rect(grpRect.width * 0.4f, grpRect.height * 0.55f, grpRect.width * 0.2f, grpRect.width * 0.2f * 75f / 275f);
                 }
-                if (pausePos.Contains(dir))
+                if (pausePos.Contains(tapPos))
                 {
                     // The touched pause rect grows by 0.02 width and moves 0.01 left so it stays
                     // centred on the same spot.
