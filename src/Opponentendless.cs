@@ -126,8 +126,8 @@ public class Opponentendless : MonoBehaviour {
 								if(hit.collider.tag.Contains("Player") || hit.collider.transform.root.gameObject.name.Contains (playername)){
 									// The int overload excludes the upper bound, so this picks 0
 									// (kick) or 1 (punch) with equal chance.
-									int Random1=Random.Range(0,2);
-									if(Random1==0){
+									int attackChoice=Random.Range(0,2);
+									if(attackChoice==0){
 										isAttacking=true;
 										if(attackOnce){		
 											attackOnce=false;				
@@ -151,7 +151,7 @@ public class Opponentendless : MonoBehaviour {
 												opponent.animation.Play (attack.name, PlayMode.StopAll);
 										}															
 															
-									}else if(Random1==1){
+									}else if(attackChoice==1){
 										isAttacking=true;		
 										if(punchOnce){		
 											punchOnce=false;			
@@ -176,17 +176,17 @@ public class Opponentendless : MonoBehaviour {
 						
 						}else if(!left && raycast){
 							
-							RaycastHit hit2= new RaycastHit();
+							RaycastHit hit= new RaycastHit();
 							if(levelID==0){
 									playername="Fatguy-on-harley_animated-FBX 1";
 							}else if(levelID==1){
 									playername="Player";
 							}
-							if (Physics.Raycast(opponent.transform.position+new Vector3(-0.6f,1.0f,0.5f), Vector3.left,out hit2, 2f, layerMask)){
+							if (Physics.Raycast(opponent.transform.position+new Vector3(-0.6f,1.0f,0.5f), Vector3.left,out hit, 2f, layerMask)){
 								Debug.DrawRay(opponent.transform.position+new Vector3(-0.6f,1.0f,0.5f), Vector3.left, Color.green);
-								if(hit2.collider.tag.Contains("Player") || hit2.collider.transform.root.gameObject.name.Contains (playername) ){
-									int random1=Random.Range(0,2);
-									if(random1==0){
+								if(hit.collider.tag.Contains("Player") || hit.collider.transform.root.gameObject.name.Contains (playername) ){
+									int attackChoice=Random.Range(0,2);
+									if(attackChoice==0){
 										isAttacking=true;
 										if(attackOnce){	
 											attackOnce=false;		
@@ -202,7 +202,7 @@ public class Opponentendless : MonoBehaviour {
 											Invoke("attackOn",1f);						
 											opponent.animation.Play (attack.name, PlayMode.StopAll);
 										}
-									}else if(random1==1){
+									}else if(attackChoice==1){
 										isAttacking=true;
 										if(punchOnce){	
 											punchOnce=false;									

@@ -89,7 +89,7 @@ public class endlessTallguyControl:MonoBehaviour
 	private bool isStunting;
 	private bool stuntScore;
 	private float myTimer = 2f;
-	private bool hover = true;
+	private bool staminaGreen = true;
 	public static bool rivalOnLeft;
     
 	public static bool rivalOnRight;
@@ -145,7 +145,7 @@ public class endlessTallguyControl:MonoBehaviour
 		lifeBar=false;
 		collideOnce=true;		
 		playAnimationOnce=true;
-		script = (endlessmodeGraphics) GameObject.Find("graphics").GetComponent<endlessmodeGraphics>();
+		script = GameObject.Find("graphics").GetComponent<endlessmodeGraphics>();
 		boostbool=false;	
 		this.staminaBarCollision=false;
 		countonce=true;
@@ -154,8 +154,8 @@ public class endlessTallguyControl:MonoBehaviour
 	  levels = PlayerPrefs.GetInt("levels");
 	  timeover=false;
 	  lifeEnd=false;
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on during a race with no touches.
-		Screen.sleepTimeout=-1;
+		// The screen stays on during a race with no touches.
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		skipClicked=false;
 		startGame=false;		
 		stuntCount=0;
@@ -280,8 +280,8 @@ public class endlessTallguyControl:MonoBehaviour
 				{   
 					// Touch positions start at the bottom-left, but GUI Rects start at the
 					// top-left, so y is flipped before the hit test.
-					Vector2 vec2=new Vector2(touch.position.x,Screen.height-touch.position.y);
-					if(rightPunchRect.Contains(vec2))
+					Vector2 touchPos=new Vector2(touch.position.x,Screen.height-touch.position.y);
+					if(rightPunchRect.Contains(touchPos))
 					{ 
 						
 						// In tutorial mode (showTutorial 0) a button only reacts at its tutorial
@@ -289,7 +289,7 @@ public class endlessTallguyControl:MonoBehaviour
 						// stamina).
 						if(showTutorial==1 || (showTutorial==0 && player.root.GetComponent<translate>().tilt==17)){
 							// The rect grows while it is held, so a finger sliding slightly off
-							// still counts. Line 278 shrinks it back.
+							// still counts. The else branch below shrinks it back.
 							rightPunchRect=new Rect(Screen.width*0f,Screen.height-Screen.width*0.15f,Screen.width*0.16f,Screen.width*0.16f);
 							if(punchOnce){
 							leftPunchbool=true;
@@ -303,7 +303,7 @@ public class endlessTallguyControl:MonoBehaviour
 						rightPunchRect=new Rect(Screen.width*0f,Screen.height-Screen.width*0.14f,Screen.width*0.14f,Screen.width*0.14f);
 					}
 					//Empty Stamina
-					if(staminaRect.Contains(vec2)){
+					if(staminaRect.Contains(touchPos)){
 						if(showTutorial==1 || (showTutorial==0 && player.root.GetComponent<translate>().tilt==3))
 					{
 						
@@ -326,7 +326,7 @@ public class endlessTallguyControl:MonoBehaviour
 					}
 					
 					}
-					if(rightKickRect.Contains(vec2))
+					if(rightKickRect.Contains(touchPos))
 					{ 
 						
 						if(showTutorial==1 || (showTutorial==0 && player.root.GetComponent<translate>().tilt==11)){
@@ -371,18 +371,18 @@ public class endlessTallguyControl:MonoBehaviour
 	
 	//function for stamina texture animation on idle
      
-	 private void reset1()
+	 private void toggleStaminaColor()
 	{
-		if (hover == true)
+		if (staminaGreen == true)
 		{
 			
-			hover=false;
+			staminaGreen=false;
 			
 		}
 		else
 		{
 			
-			hover=true;
+			staminaGreen=true;
 			
 		}
 		
@@ -432,10 +432,10 @@ public class endlessTallguyControl:MonoBehaviour
 					myTimer = myTimer - Time.deltaTime;
 					 if (myTimer <= 1.5f)
 						{
-							reset1();
+							toggleStaminaColor();
 							myTimer = 2f;	
 						}
-					if (hover == true)
+					if (staminaGreen == true)
 					{ 
 						script.staminaBar = Resources.Load<Texture2D>("staminabr-Green_BG");
 						
