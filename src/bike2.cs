@@ -60,7 +60,6 @@ public class bike2 : MonoBehaviour
 					Vector3 localScale = transform.localScale;
 					localScale.x *= -1;
 					transform.localScale = localScale;
-					stunt = stunt;
 					Invoke ("translate", 2f);
 					start = false;
 		         }	

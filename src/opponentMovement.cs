@@ -128,8 +128,7 @@ player.FindChild("rightNitroParticle").gameObject.SetActive(false);
 if(start&&playerCrashed){
 Rigidbody boostedbike=leftBike[0].rigidbody;
 Vector3 zero=new Vector3(0f,0f,0f);leftBike[2].rigidbody.velocity=zero;
-// The self-assignment has no effect.
-zero=zero;leftBike[1].rigidbody.velocity=zero;  boostedbike.velocity=zero;
+leftBike[1].rigidbody.velocity=zero;  boostedbike.velocity=zero;
 if(!skip){
 leftBike[2].root.position=Vector3.MoveTowards(leftBike[2].root.position,leftTarget.position,normalSpeed);
 }
@@ -153,7 +152,7 @@ shuffle=leftBike[0];leftBike[0]=leftBike[1];leftBike[1]=leftBike[2];leftBike[2]=
 if(start&&rightplayerCrashed){
 Rigidbody boostedbike=rightBike[0].rigidbody;
 Vector3 zero=new Vector3(0f,0f,0f);rightBike[2].rigidbody.velocity=zero;
-zero=zero;rightBike[1].rigidbody.velocity=zero;
+rightBike[1].rigidbody.velocity=zero;
   boostedbike.velocity=zero;
 if(!rightskip){
 rightBike[2].root.position=Vector3.MoveTowards(rightBike[2].root.position,rightTarget.position,normalSpeed);
