@@ -30,22 +30,22 @@ static class Program {
 	}
 
 	static bool Run(string line) {
-		var a = Split(line);
-		if (a.Count == 0 || a[0].StartsWith("#")) return true;
+		var words = Split(line);
+		if (words.Count == 0 || words[0].StartsWith("#")) return true;
 		try {
-			switch (a[0]) {
-				case "load": Application.LoadLevel(a[1]); Engine.Frame(); break;
-				case "frames": Engine.Frames(a.Count > 1 ? int.Parse(a[1]) : 1); break;
-				case "tap": Engine.Tap(float.Parse(a[1]), float.Parse(a[2])); break;
-				case "tilt": Engine.Tilt(float.Parse(a[1])); break;
-				case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true)); break;
-				case "hit": Engine.Contact(Find(a[1]), Find(a[2])); break;
-				case "pref": Pref(a); break;
-				case "seed": UnityEngine.Random.seed = int.Parse(a[1]); break;
+			switch (words[0]) {
+				case "load": Application.LoadLevel(words[1]); Engine.Frame(); break;
+				case "frames": Engine.Frames(words.Count > 1 ? int.Parse(words[1]) : 1); break;
+				case "tap": Engine.Tap(float.Parse(words[1]), float.Parse(words[2])); break;
+				case "tilt": Engine.Tilt(float.Parse(words[1])); break;
+				case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+				case "hit": Engine.Contact(Find(words[1]), Find(words[2])); break;
+				case "pref": Pref(words); break;
+				case "seed": UnityEngine.Random.seed = int.Parse(words[1]); break;
 				case "screen": Screen(); break;
-				case "view": if (a.Count > 1) View(Find(a[1])); else View(); break;
+				case "view": if (words.Count > 1) View(Find(words[1])); else View(); break;
 				case "quit": return false;
-				default: Console.WriteLine("unknown command: " + a[0]); break;
+				default: Console.WriteLine("unknown command: " + words[0]); break;
 			}
 		} catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException) {
 			Console.WriteLine("? " + e.Message);
@@ -83,11 +83,11 @@ static class Program {
 		return inactive;
 	}
 
-	static void Pref(List<string> a) {
-		string key = a[1];
-		if (a.Count > 2) {
-			if (int.TryParse(a[2], out int n)) PlayerPrefs.SetInt(key, n);
-			else PlayerPrefs.SetString(key, a[2]);
+	static void Pref(List<string> words) {
+		string key = words[1];
+		if (words.Count > 2) {
+			if (int.TryParse(words[2], out int n)) PlayerPrefs.SetInt(key, n);
+			else PlayerPrefs.SetString(key, words[2]);
 		}
 		string s = PlayerPrefs.GetString(key);
 		int i = PlayerPrefs.GetInt(key);

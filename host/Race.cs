@@ -162,14 +162,14 @@ public static class Race {
 			opponentControl o = heavy ? riders[i].AddComponent<opponentControl>() : riders[i].AddComponent<opponentControls>();
 			o.player = rider.transform;
 			Art(o);
-			Component hit = heavy ? (Component)riders[i].AddComponent<attacked>() : riders[i].AddComponent<attackedScript>();
+			Component hit = heavy ? riders[i].AddComponent<attacked>() : riders[i].AddComponent<attackedScript>();
 			Set(hit, "healthBar", r.FindChild("healthBar"));
 			Set(hit, "shadow", r.FindChild("shadow"));
 			Set(hit, "leftTarget", left); Set(hit, "rightTarget", right);
 			Set(hit, "itself", r); Set(hit, "Player", rider.transform);
 			Art(hit);
 			// positioningText / positionss: this rider's place among the other four and the player.
-			Component place = heavy ? (Component)riders[i].AddComponent<positioningText>() : riders[i].AddComponent<positionss>();
+			Component place = heavy ? riders[i].AddComponent<positioningText>() : riders[i].AddComponent<positionss>();
 			Set(place, "positionNo", r.FindChild("label").GetComponent<TextMesh>());
 			Set(place, "itself", r);
 			Set(place, "playerBike", rider.transform);

@@ -1,4 +1,4 @@
-// One test a job (JOBS.md), each run as a player would: taps, tilt, keys, contacts and frames.
+// One test for each part of the game, each run as a player would: taps, tilt, keys, contacts and frames.
 using System.Linq;
 using UnityEngine;
 using Xunit;
